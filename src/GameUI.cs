@@ -183,6 +183,7 @@ public class GameUI : MonoBehaviour {
 			SoundGameOJ1.gameObject.SetActive(false);
 			GlovalScripts.timebombflag=true;
 		}
+		timeUILabel.text = GetTimeString(levelTime);
 	}
 	
 	
@@ -406,6 +407,9 @@ public class GameUI : MonoBehaviour {
 		Mode = 0;
 		Time.timeScale = 1;
 		Pause_Panel.SetActive(false);
+		if (play) {
+			play.Active = true;
+		}
 		
 		moderId.CrossHairShowFalg = true;
 		Every_Panel.gameObject.SetActive(true);

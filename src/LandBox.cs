@@ -15,7 +15,7 @@ public class LandBox : MonoBehaviour {
 
 	/// <summary>
 	/// A player entering at a SpeedSlider value above 0.5 crashes through hitflight. Otherwise the
-	/// landing is flagged. Both "SpeedSlider" and "Jet Plane" must exist in the scene.
+	/// landing is flagged, and is the level's success. Both "SpeedSlider" and "Jet Plane" must exist in the scene.
 	/// </summary>
 	void OnTriggerEnter(Collider other)
 	{
@@ -27,6 +27,7 @@ public class LandBox : MonoBehaviour {
 				Debug.Log("Working");
 			}else{
 				GlovalScripts.landingBoxFlag=true;
+				GlovalScripts.Levelsuccesflag=true;
 				Debug.Log(GlovalScripts.landingBoxFlag);	
 			}
 		}

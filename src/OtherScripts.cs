@@ -123,6 +123,7 @@ public class OtherScripts: MonoBehaviour
 
 		enemydestroy = 0;
 		tscale = false;
+		carrierdestroyflag = false;
 		// Shows only the ship model chosen by swipejhaz.jhazno; any other value leaves all three
 		// as set in the scene.
 		if(swipejhaz.jhazno==0)

@@ -26,6 +26,7 @@ public class PlayerFlighter : MonoBehaviour {
 			playerHP = 150;
 		}
 		damageMG = gameObject.GetComponent<DamageManager>();
+		damageMG.HP = playerHP;
 	}
 	
 	// Update is called once per frame

@@ -35,13 +35,14 @@ public class lookatend : MonoBehaviour
                 if (count.LevelTargetCount == 0)
                 {
                     // With all targets cleared, the flight and damage scripts are removed by type
-                    // name.
+                    // name, and the plane is flagged as landed with the level successful.
                     Destroy(plane.GetComponent("FlightSystem"));
                     Destroy(plane.GetComponent("FlightOnHit"));
                     Destroy(plane.GetComponent("DamageManager"));
                     Destroy(plane.GetComponent("enemyflighter"));
                     Destroy(plane.GetComponent("FlightSystem"));
-
+                    planeoff.planelanded = true;
+                    count.levelsSuccesfalg = true;
                 }
                 tyre.SetActive(true);
 

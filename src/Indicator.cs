@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Indicator : MonoBehaviour {
+	public Camera CockpitCamera;
+	public bool IndiCatDontShowFlag;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class modernID : MonoBehaviour {
+	public bool CrossHairShowFalg;
+	public bool IndiCatDontShowFlag;
+}
