@@ -38,12 +38,12 @@ public class AILook : MonoBehaviour {
 			}
 		}else{
 			// find target
+			// Starts from int.MaxValue as a float so the first candidate always wins; the nearest
+			// object of all the tags is kept.
+			float mindistance = 2147483647.0f;
 			for(int i = 0; i < TargetTag.Length; i++){
 				if(GameObject.FindGameObjectsWithTag(TargetTag[i]).Length > 0){
 					GameObject[] targets = GameObject.FindGameObjectsWithTag(TargetTag[i]);
-					// Starts from int.MaxValue as a float so the first candidate always wins; tags
-					// earlier in the array lose to a nearer object from a later tag.
-					float mindistance = 2147483647.0f;
 					for(int j =0; j < targets.Length; j++){
 						float distance = Vector3.Distance(targets[j].transform.position, transform.position);
 						if(mindistance > distance){

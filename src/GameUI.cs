@@ -93,9 +93,6 @@ public class GameUI : MonoBehaviour {
 		{ 
 			UnityEngine.Advertisements.Advertisement.Show ();
 			CancelInvoke("callUnityAds");
-			// After the ad shows, polling stops and this whole object is destroyed, which ends
-			// this component too.
-			Destroy(this.gameObject);
 		}
 	}
 
@@ -244,7 +241,7 @@ public class GameUI : MonoBehaviour {
 						Every_Panel.gameObject.SetActive (false);
 			if(plane != null)
 			plane.SetActive(false);
-					} else if (GameObject.Find ("hitcam(Clone)") == null || !GameObject.Find ("endingcamera").GetComponent<Camera> ().enabled && indict.IndiCatDontShowFlag) {
+					} else if ((GameObject.Find ("hitcam(Clone)") == null || !GameObject.Find ("endingcamera").GetComponent<Camera> ().enabled) && indict.IndiCatDontShowFlag) {
 						if (Mode != 2) {
 							Every_Panel.gameObject.SetActive (true);
 				if(plane != null)
@@ -417,7 +414,7 @@ public class GameUI : MonoBehaviour {
 	}
 	/// <summary>
 	/// On success the level moves up by one. From 4 it goes to 5, then is clamped back to 4 while
-	/// "Level" is saved as 6.
+	/// "Level" is saved as 6; 9 stays 9.
 	/// </summary>
 	public void Succes_Main_Button()
 	{
@@ -438,8 +435,11 @@ public class GameUI : MonoBehaviour {
 			} else if (GlovalScripts.Gv_LevelNum == 4) {
 					GlovalScripts.Gv_LevelNum = 5;
 					PlayerPrefs.SetInt ("Level", 5);
+			} else if (GlovalScripts.Gv_LevelNum < 9) {
+					GlovalScripts.Gv_LevelNum++;
+					PlayerPrefs.SetInt ("Level", GlovalScripts.Gv_LevelNum);
 			}
-			if (GlovalScripts.Gv_LevelNum > 4) {
+			if (GlovalScripts.Gv_LevelNum == 5) {
 					GlovalScripts.Gv_LevelNum = 4;
 					PlayerPrefs.SetInt ("Level", 6);
 			}

@@ -230,6 +230,7 @@ public class OtherScripts: MonoBehaviour
 		{
 			LevelTargetCount = 4;
 			lvSuccessflag = true;
+			firstshowflag = true;
 			Level_6.gameObject.SetActive(true);
 			Level_0.gameObject.SetActive(false);
 			RenderSettings.skybox = skyboxes[3];
@@ -253,6 +254,7 @@ public class OtherScripts: MonoBehaviour
 		{
 			LevelTargetCount = 6;
 			lvSuccessflag = true;
+			firstshowflag = true;
 			Level_8.gameObject.SetActive(true);
 			Level_0.gameObject.SetActive(false);
 			secondslider.SetActive(true);
@@ -310,8 +312,8 @@ public class OtherScripts: MonoBehaviour
 	}
 	void Update () 
 	{ 
-		// While the flag stays set, this starts a new destroyinoke coroutine every frame, so
-		// several GameOver calls can follow the first one.
+		// tscale is set with the first frame of the flag, so only one destroyinoke coroutine
+		// starts and GameOver follows once.
 		if(carrierdestroyflag)
 		{
 			// The ship-destroyed message is only shown if the not-all-enemies message is not
@@ -320,8 +322,9 @@ public class OtherScripts: MonoBehaviour
 			{	
 				destroyshow.SetActive(true);
 			}
+			if(!tscale)
+				StartCoroutine(destroyinoke());
 			tscale=true;
-			StartCoroutine(destroyinoke());
 		}
 		// The plane landing with enemies still left counts as failure, the same as losing the
 		// carrier.

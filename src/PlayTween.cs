@@ -9,15 +9,16 @@ public class PlayTween : MonoBehaviour
 {
 	void OnEnable ()
 	{
+		UnityEngine.UI.Image image = GetComponent<UnityEngine.UI.Image>();
 		// Tween position
 		if (GetComponent<TweenPosition>()) {
-			GetComponent<UnityEngine.UI.Image>().enabled = false; // Hide the image prior to tweening (in case OnEnable is called during a replay) 
+			if (image) image.enabled = false; // Hide the image prior to tweening (in case OnEnable is called during a replay) 
 			// Preserve settings
 			TweenPosition tp = GetComponent<TweenPosition>();
 			// Snaps to the start value first, so a replay does not tween from wherever the last
 			// run ended.
-			transform.position = tp.from;
-			GetComponent<UnityEngine.UI.Image>().enabled = true; // Show the image again after having tweened it
+			transform.localPosition = tp.from;
+			if (image) image.enabled = true; // Show the image again after having tweened it
 			// The old component is destroyed only after its settings are copied; Destroy takes
 			// effect at frame end, so the copy is read from valid data.
 			TweenPosition newTP = gameObject.AddComponent<TweenPosition>();
@@ -33,11 +34,11 @@ public class PlayTween : MonoBehaviour
 		
 		// Tween scale
 		if (GetComponent<TweenScale>()) {
-			GetComponent<UnityEngine.UI.Image>().enabled = false; // Hide the image prior to tweening (in case OnEnable is called during a replay) 
+			if (image) image.enabled = false; // Hide the image prior to tweening (in case OnEnable is called during a replay) 
 			// Preserve settings
 			TweenScale ts = GetComponent<TweenScale>();
 			transform.localScale = ts.from;
-			GetComponent<UnityEngine.UI.Image>().enabled = true; // Show the image again after having tweened it
+			if (image) image.enabled = true; // Show the image again after having tweened it
 			TweenScale newTS = gameObject.AddComponent<TweenScale>();
 			newTS.from = ts.from;
 			newTS.to = ts.to;

@@ -47,9 +47,10 @@ public class hitShow : MonoBehaviour {
         }
         if (boomflag == true)
         {
-            // OnGUI runs once per GUI event, often several times a frame, so this counter can fall
-            // faster than real time.
-            boomtime = boomtime - Time.deltaTime;
+            // OnGUI runs once per GUI event, often several times a frame, so this counter falls
+            // only on the repaint.
+            if (Event.current.type == EventType.Repaint)
+                boomtime = boomtime - Time.deltaTime;
             // Sprites appear once the counter is 0.2, 0.4, 0.5 and 0.8 below its start of 10, and
             // they stay until it ends. Boom needs at least eight textures.
             if(boomtime<9.8f)

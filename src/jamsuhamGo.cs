@@ -24,7 +24,7 @@ public class jamsuhamGo : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        if (jamsuDo.gameObject != null)
+        if (jamsuDo != null)
         {
             if (jamDown == true)
             {

@@ -8,6 +8,7 @@ public class lookatend : MonoBehaviour
     public GameObject planedead;
     public GameObject tyre;
     public OtherScripts count;
+    bool cameraShown;
     
     
     // Use this for initialization
@@ -22,8 +23,8 @@ public class lookatend : MonoBehaviour
         if (plane != null)
         {
             transform.LookAt(plane.transform.position);
-            // This is checked every frame while in range, so these branches and cameraoff repeat
-            // every frame.
+            // This is checked every frame while in range, so these branches repeat every frame;
+            // the camera is shown once.
             if (Vector3.Distance(transform.position, plane.transform.position) < 200)
             {
                 // With targets left, the plane gets the dead effect and is flagged as landed.
@@ -47,8 +48,9 @@ public class lookatend : MonoBehaviour
                 tyre.SetActive(true);
 
                 // Shows this camera only when no hit camera instance exists.
-                if (GameObject.Find("hitcam(Clone)") == null)
+                if (GameObject.Find("hitcam(Clone)") == null && !cameraShown)
                 {
+                    cameraShown = true;
                     gameObject.GetComponent<Camera>().enabled = true;
                     StartCoroutine(cameraoff());
                 }

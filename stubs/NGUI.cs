@@ -38,7 +38,7 @@ public abstract class UITweener : MonoBehaviour {
 }
 
 public class TweenPosition : UITweener {
-	protected override void Apply (Vector3 value) { transform.position = value; }
+	protected override void Apply (Vector3 value) { transform.localPosition = value; }
 }
 
 public class TweenScale : UITweener {

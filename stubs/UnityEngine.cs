@@ -344,6 +344,14 @@ public static class GUI {
 	public static List<Texture2D> drawn = new List<Texture2D>();
 	public static void DrawTexture (Rect position, Texture2D image) { drawn.Add(image); }
 }
+public enum EventType { Repaint }
+/// <summary>
+/// The GUI event being handled: OnGUI is called once a frame, for the repaint.
+/// </summary>
+public class Event {
+	public static Event current = new Event();
+	public EventType type = EventType.Repaint;
+}
 public static class Screen {
 	public static int width = 800, height = 480;
 	public static bool lockCursor;

@@ -155,6 +155,9 @@ public class PartsTests : Play {
 	[Fact]
 	public void TweensReplayFromTheirStartEachTimeTheObjectIsShown () {
 		GameObject sprite = new GameObject("sprite");
+		GameObject panel = new GameObject("panel");
+		panel.transform.position = new Vector3(100, 0, 0);
+		sprite.transform.parent = panel.transform;
 		sprite.SetActive(false);
 		sprite.AddComponent<UnityEngine.UI.Image>();
 		TweenPosition move = sprite.AddComponent<TweenPosition>();
@@ -165,14 +168,20 @@ public class PartsTests : Play {
 		sprite.AddComponent<PlayTween>();
 		for (int shown = 0; shown < 2; shown++) {
 			sprite.SetActive(true);
-			Assert.Equal(0, sprite.transform.position.x);
+			Assert.Equal(0, sprite.transform.localPosition.x);
 			Assert.Equal(0, sprite.transform.localScale.x);
 			Run(0.5f);
-			Assert.Equal(5, sprite.transform.position.x, 3);
+			Assert.Equal(5, sprite.transform.localPosition.x, 3);
 			Assert.Equal(1, sprite.transform.localScale.x, 3);
 			Run(0.5f);
-			Assert.Equal(10, sprite.transform.position.x, 3);
+			Assert.Equal(10, sprite.transform.localPosition.x, 3);
 			sprite.SetActive(false);
 		}
+		// Without an image the tweens replay all the same.
+		Object.Destroy(sprite.GetComponent<UnityEngine.UI.Image>());
+		Run(0.02f);
+		sprite.SetActive(true);
+		Run(0.5f);
+		Assert.Equal(5, sprite.transform.localPosition.x, 3);
 	}
 }

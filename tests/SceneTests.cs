@@ -95,6 +95,11 @@ public class SceneTests : Play {
 		Assert.False(Shown("Every_Panel") || Shown("Main Camera"));
 		Assert.True(Shown("MobileCamera"));
 		Assert.Equal(0, Time.timeScale);
+		// One GameOver is waited for, not a new one each frame.
+		System.Collections.IList routines = (System.Collections.IList)typeof(Engine).GetField("routines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		int waiting = routines.Count;
+		Do("frames 100");
+		Assert.Equal(waiting, routines.Count);
 	}
 
 	[Fact]
@@ -152,6 +157,10 @@ public class SceneTests : Play {
 		Assert.Equal(4, GlovalScripts.Gv_LevelNum);
 		Assert.Equal(6, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(1, Time.timeScale);
+		Win(6);
+		Do("click Succes_Main_Button");
+		Assert.Equal(7, GlovalScripts.Gv_LevelNum);
+		Assert.Equal(7, PlayerPrefs.GetInt("Level"));
 		Start(0);
 		Do("click StopFunc", "frames 1", "click Main_Button");
 		Assert.True(Scene.menu);
@@ -230,7 +239,7 @@ public class SceneTests : Play {
 		Assert.True(Shown("GameUI"));
 		Do("frames 60");
 		Assert.Contains("An ad was shown", output.ToString());
-		Assert.False(Shown("GameUI"));
+		Assert.True(Shown("GameUI"));
 		Start(0);
 		Do("click ShowAd", "frames 60");
 		Assert.True(Shown("GameUI"));
