@@ -20,7 +20,7 @@ public class DamageManager : MonoBehaviour {
 				Instantiate(Effect, transform.position, transform.rotation);
 			// OtherScripts counts one kill.
 			if (gameObject.tag == "Enemy")
-				GlovalScripts.Denstorny_flag = true;
+				GlovalScripts.enemyKilledFlag = true;
 			Destroy(gameObject);
 		}
 	}

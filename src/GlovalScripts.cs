@@ -13,7 +13,7 @@ public class GlovalScripts : MonoBehaviour {
 	public static bool LanddingSuccesFlag;
 	public static bool landdingfindFlag;
 	public static bool landingBoxFlag;
-	public static bool Denstorny_flag;
+	public static bool enemyKilledFlag;
 	public static bool brokenflag;
 	public static bool timebombflag;
 	public static bool inShowFlag;

@@ -349,15 +349,15 @@ public class OtherScripts: MonoBehaviour
 			up_mark.gameObject.SetActive(false);
 		}
 
-		// Another script raises Denstorny_flag per kill; clearing it here makes each kill count
+		// Another script raises enemyKilledFlag per kill; clearing it here makes each kill count
 		// exactly once, but two kills in one frame count as one.
-		if(GlovalScripts.Denstorny_flag)
+		if(GlovalScripts.enemyKilledFlag)
 		{
 			otherFlag = true;
 			LevelTargetCount = LevelTargetCount-1;
 			enemydestroy++;
 			enemy.text = enemydestroy.ToString();
-			GlovalScripts.Denstorny_flag = false;
+			GlovalScripts.enemyKilledFlag = false;
 		}
 		if(GlovalScripts.landdingfindFlag && GlovalScripts.LanddingSuccesFlag)
 		{
