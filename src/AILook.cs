@@ -26,8 +26,8 @@ public class AILook : MonoBehaviour {
 			// instead of snapping.
 			transform.rotation = Quaternion.Lerp(transform.rotation,lookAt,Time.deltaTime*3);
 			// calculator dot product target to front
-			Vector3 dis = (target.transform.position-transform.position).normalized;
-			float dot = Vector3.Dot(dis, transform.forward);
+			Vector3 direction = (target.transform.position-transform.position).normalized;
+			float dot = Vector3.Dot(direction, transform.forward);
 			// if face to target > launch weapon
 			if(dot>0.9f && weapon){
 				weapon.LaunchWeapon(indexWeapon);

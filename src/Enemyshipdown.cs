@@ -5,7 +5,7 @@ public class Enemyshipdown : MonoBehaviour {
 	// Use this for initialization
 	
 	float angle;
-	float speed1;
+	float tiltSpeed;
 	public GameObject pat1;
 	public GameObject pat2;
 	/// <summary>
@@ -24,11 +24,11 @@ public class Enemyshipdown : MonoBehaviour {
 	void Update () {
 		
 		
-		// speed1 starts at 0 and eases toward 0.1, so the tilt starts slowly and then speeds up
+		// tiltSpeed starts at 0 and eases toward 0.1, so the tilt starts slowly and then speeds up
 		// toward 45 degrees.
-		speed1 = Mathf.Lerp(speed1, 0.1f, Time.deltaTime);
+		tiltSpeed = Mathf.Lerp(tiltSpeed, 0.1f, Time.deltaTime);
 		
-		angle = Mathf.Lerp(angle, 45, Time.deltaTime * speed1);
+		angle = Mathf.Lerp(angle, 45, Time.deltaTime * tiltSpeed);
 		
 		// Past 20 degrees physics takes over and the second effect appears; past 5 degrees the
 		// first one appears.

@@ -30,7 +30,7 @@ public class GameUI : MonoBehaviour {
 	public bool stopsoundflag;
 	private AudioSource audio1;
 	private TasharenWater tarwater;
-	private Indicator indict;
+	private Indicator indicator;
 	private FlightSystem flsystem;
 	private PlayerController play;
 	public GUISkin skin;
@@ -124,11 +124,11 @@ public class GameUI : MonoBehaviour {
 		
 		play = (PlayerController)FindObjectOfType (typeof(PlayerController));
 		flsystem = (FlightSystem)FindObjectOfType (typeof(FlightSystem));
-		indict = (Indicator)FindObjectOfType (typeof(Indicator));
+		indicator = (Indicator)FindObjectOfType (typeof(Indicator));
 		moderId= (modernID)FindObjectOfType(typeof(modernID));
 
 
-		indict.IndiCatDontShowFlag=true;
+		indicator.IndiCatDontShowFlag=true;
 		Mode = 0;
 		Time.timeScale = 1;
 		Pause_Panel.SetActive(false);
@@ -241,7 +241,7 @@ public class GameUI : MonoBehaviour {
 						Every_Panel.gameObject.SetActive (false);
 			if(plane != null)
 			plane.SetActive(false);
-					} else if ((GameObject.Find ("hitcam(Clone)") == null || !GameObject.Find ("endingcamera").GetComponent<Camera> ().enabled) && indict.IndiCatDontShowFlag) {
+					} else if ((GameObject.Find ("hitcam(Clone)") == null || !GameObject.Find ("endingcamera").GetComponent<Camera> ().enabled) && indicator.IndiCatDontShowFlag) {
 						if (Mode != 2) {
 							Every_Panel.gameObject.SetActive (true);
 				if(plane != null)
@@ -291,7 +291,7 @@ public class GameUI : MonoBehaviour {
 		if (flsystem != null && flsystem.changFlag) {
 						Every_Panel.gameObject.SetActive (false);
 						Speed_Panel.gameObject.SetActive (false);
-						indict.IndiCatDontShowFlag = false;
+						indicator.IndiCatDontShowFlag = false;
 						moderId.CrossHairShowFalg=false;
 						Succes_Panel.gameObject.SetActive (true);
 						if (!addstrue) {
@@ -312,7 +312,7 @@ public class GameUI : MonoBehaviour {
 		if (Mode == 2 && Mode != 1)
 		 {
 				moderId .CrossHairShowFalg = false;
-				indict.IndiCatDontShowFlag = false;
+				indicator.IndiCatDontShowFlag = false;
 				Pause_Panel.SetActive (true);
 				GlovalScripts.inShowFlag = false;
 				uiLabel.gameObject.SetActive (false);
@@ -398,7 +398,7 @@ public class GameUI : MonoBehaviour {
 		
 		uiLabel.gameObject.SetActive (true);
 
-		indict.IndiCatDontShowFlag = true;
+		indicator.IndiCatDontShowFlag = true;
 		GlovalScripts.inShowFlag = true;
 		
 		Mode = 0;
@@ -555,7 +555,7 @@ public class GameUI : MonoBehaviour {
 	/// </summary>
 	public void StopFunc()
 	{
-			indict.IndiCatDontShowFlag = false;
+			indicator.IndiCatDontShowFlag = false;
 			
 			Every_Panel.gameObject.SetActive (false);
 			Speed_Panel.gameObject.SetActive (false);

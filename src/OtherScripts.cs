@@ -11,11 +11,11 @@ using UnityEngine.UI;
 public class OtherScripts: MonoBehaviour 
 {
 	/// <summary>
-	/// Half-period in seconds of the reward-plane flash; a toggles between 0 and 1 each time it
-	/// runs out.
+	/// Half-period in seconds of the reward-plane flash; shade toggles between 0 and 1 each time
+	/// it runs out.
 	/// </summary>
-	float aTime = 0.7f;
-	int a = 0;
+	float shadeTime = 0.7f;
+	int shade = 0;
 	public GameObject TimeBomb;
 	public bool ringTonguaFlag;
 	public GameObject rain;
@@ -868,26 +868,26 @@ public class OtherScripts: MonoBehaviour
 				}
 			}
 		}
-		// Flashes the reward plane's material between black (a = 0) and white (a = 1), switching
-		// every 0.7 s.
+		// Flashes the reward plane's material between black (shade = 0) and white (shade = 1),
+		// switching every 0.7 s.
 		if(levelsSuccesfalg  )
 		{
 			ChangRukPlane.gameObject.SetActive(true);
-			aTime = aTime - Time.deltaTime;
-			if(aTime < 0)
+			shadeTime = shadeTime - Time.deltaTime;
+			if(shadeTime < 0)
 			{
-				if(a == 0)
+				if(shade == 0)
 				{
-					aTime = 0.7f;
-					a = 1;
+					shadeTime = 0.7f;
+					shade = 1;
 				}
 				else
 				{
-					aTime = 0.7f;
-					a = 0;
+					shadeTime = 0.7f;
+					shade = 0;
 				}
 			}
-			ChangRuckMaterial.color = new Color(a,a,a);
+			ChangRuckMaterial.color = new Color(shade,shade,shade);
 		}
 		if(GlovalScripts.Levelsuccesflag)
 		{

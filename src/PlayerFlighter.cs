@@ -35,10 +35,10 @@ public class PlayerFlighter : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// a is current HP. The slider shows the fraction left, for example 60 of 120 gives 0.5.
+	/// hp is the current HP. The slider shows the fraction left, for example 60 of 120 gives 0.5.
 	/// </summary>
-	public void HPchange(float a)
+	public void HPchange(float hp)
 	{
-		HPslider.value = a/playerHP;
+		HPslider.value = hp/playerHP;
 	}
 }
