@@ -19,9 +19,6 @@ public class ARA : MonoBehaviour {
 			// Flies at 30 units/s until it comes down to height 2, then skims the surface.
 			if(transform.position.y > 2)
 			{
-				if(AraPosY < 2)
-				{
-				}
 				transform.Translate(transform.forward * Time.deltaTime * 30, Space.World);
 			}
 			else

@@ -115,11 +115,9 @@ public class GameUI : MonoBehaviour {
 		GlovalScripts.focusShowflag=false;
 		//Level Manager
 		GlovalScripts.Levelsuccesflag = false;
-		GlovalScripts.Levelsuccesflag = false;
 		GlovalScripts.LanddingSuccesFlag = false;
 		GlovalScripts.landdingfindFlag = false;
 		
-		GameManager gmanager = (GameManager)FindObjectOfType (typeof(GameManager));
 		tarwater = (TasharenWater)FindObjectOfType (typeof(TasharenWater));
 		
 		play = (PlayerController)FindObjectOfType (typeof(PlayerController));
@@ -307,9 +305,9 @@ public class GameUI : MonoBehaviour {
 				} 
 	
 
-		// Same as Mode == 2, which means paused. Audio is paused only when sound is on, so Resume
-		// does not unpause audio the player muted.
-		if (Mode == 2 && Mode != 1)
+		// Mode 2 means paused. Audio is paused only when sound is on, so Resume does not unpause
+		// audio the player muted.
+		if (Mode == 2)
 		 {
 				moderId .CrossHairShowFalg = false;
 				indicator.IndiCatDontShowFlag = false;

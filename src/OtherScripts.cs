@@ -223,7 +223,7 @@ public class OtherScripts: MonoBehaviour
 			Level_5.gameObject.SetActive(true);
 			Level_0.gameObject.SetActive(false);
 			RenderSettings.skybox = skyboxes[2];
-			destroyshow.GetComponent<UILabel>().text = "Your Ship Has Been Destroyed".ToString();
+			destroyshow.GetComponent<UILabel>().text = "Your Ship Has Been Destroyed";
 			firstsliderbg.GetComponent<Image>().sprite = sliderimage;
 		}
 		else if(GlovalScripts.Gv_LevelNum == 6)
@@ -234,7 +234,7 @@ public class OtherScripts: MonoBehaviour
 			Level_6.gameObject.SetActive(true);
 			Level_0.gameObject.SetActive(false);
 			RenderSettings.skybox = skyboxes[3];
-			destroyshow.GetComponent<UILabel>().text = "Your Ship Has Been Destroyed".ToString();
+			destroyshow.GetComponent<UILabel>().text = "Your Ship Has Been Destroyed";
 			rain.gameObject.SetActive(true);
 			StartCoroutine(lightningeffect());
 			firstsliderbg.GetComponent<Image>().sprite = sliderimage;
@@ -247,7 +247,7 @@ public class OtherScripts: MonoBehaviour
 			Level_7.gameObject.SetActive(true);
 			Level_0.gameObject.SetActive(false);
 			firstsliderbg.GetComponent<Image>().sprite = sliderimage;
-			destroyshow.GetComponent<UILabel>().text = "Your Ship Has Been Destroyed".ToString();
+			destroyshow.GetComponent<UILabel>().text = "Your Ship Has Been Destroyed";
 			RenderSettings.skybox = skyboxes[0];
 		}
 		else if(GlovalScripts.Gv_LevelNum == 8)
@@ -259,7 +259,7 @@ public class OtherScripts: MonoBehaviour
 			Level_0.gameObject.SetActive(false);
 			secondslider.SetActive(true);
 			speedslider.interactable = false;
-			destroyshow.GetComponent<UILabel>().text = "One of The Carriar has been Destroyed".ToString();
+			destroyshow.GetComponent<UILabel>().text = "One of The Carriar has been Destroyed";
 			rain.SetActive(true);
 			StartCoroutine(lightningeffect());
 			RenderSettings.skybox = skyboxes[2];
@@ -271,7 +271,7 @@ public class OtherScripts: MonoBehaviour
 			firstshowflag = true;
 			Level_9.gameObject.SetActive(true);
 			Level_0.gameObject.SetActive(false);
-			destroyshow.GetComponent<UILabel>().text = "One of The Carriar has been Destroyed".ToString();
+			destroyshow.GetComponent<UILabel>().text = "One of The Carriar has been Destroyed";
 			secondslider.SetActive(true);
 			RenderSettings.skybox = skyboxes[3];
 		}
@@ -305,9 +305,6 @@ public class OtherScripts: MonoBehaviour
 		didntkillenemies.SetActive(false);
 		destroyshow.SetActive(false);
 		GameObject.Find("OtherController").GetComponent<GameManager>().GameOver();
-		if(GameObject.Find("Jet Plane"))
-		{
-		}
 
 	}
 	void Update () 

@@ -41,7 +41,6 @@ public class lookatend : MonoBehaviour
                     Destroy(plane.GetComponent("FlightOnHit"));
                     Destroy(plane.GetComponent("DamageManager"));
                     Destroy(plane.GetComponent("enemyflighter"));
-                    Destroy(plane.GetComponent("FlightSystem"));
                     planeoff.planelanded = true;
                     count.levelsSuccesfalg = true;
                 }
