@@ -40,7 +40,7 @@ public class AILook : MonoBehaviour {
 			// find target
 			// Starts from int.MaxValue as a float so the first candidate always wins; the nearest
 			// object of all the tags is kept.
-			float mindistance = 2147483647.0f;
+			float mindistance = int.MaxValue;
 			for(int i = 0; i < TargetTag.Length; i++){
 				if(GameObject.FindGameObjectsWithTag(TargetTag[i]).Length > 0){
 					GameObject[] targets = GameObject.FindGameObjectsWithTag(TargetTag[i]);
