@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs of single scripts, each on an object of its own, run frame by frame by the engine.
+/// Single scripts, each on an object of its own, run frame by frame by the engine.
 /// </summary>
 public class PartsTests : Play {
 	static void Run (float seconds) {

@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// The jobs that run in scene 1, driven through the start's own scene and commands.
+/// What the game does in scene 1, driven through the start's own scene and commands.
 /// </summary>
 public class SceneTests : Play {
 	static readonly int[] zones = { 0, 1, 1, 2, 3, 1, 1, 1, 3, 1 };
